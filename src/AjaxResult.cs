@@ -1,0 +1,7 @@
+namespace SynoLio.Amis
+{
+    public class AjaxResult : ScriptValue
+    {
+        public AjaxResult():base("${myResult}") { }
+    }
+}

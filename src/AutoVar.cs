@@ -1,0 +1,10 @@
+namespace SynoLio.Amis
+{
+    public class AutoVar<T> : IScriptVar 
+    {
+        public string GetVarName()
+        {
+            return "get"+typeof(T).Name+"()";
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SynoLio.Amis
+{
+    public interface ICanReload
+    {
+        string CompId{get;}
+        string CompName{ get;}
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace SynoLio.Amis
+{
+    public interface ICanSetValue
+    {
+        string CompId { get;}
+        string CompName { get;}
+    }
+}

@@ -1,0 +1,9 @@
+namespace SynoLio.Amis
+{
+    public interface IFeedback
+    {
+        void Init(PageController page);
+
+        Newtonsoft.Json.Linq.JObject Render();
+    }
+}

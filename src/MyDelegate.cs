@@ -1,0 +1,14 @@
+namespace SynoLio.Amis
+{
+    /// <summary>
+    /// Contains no members.
+    /// </summary>
+    public class MyDelegate
+    {
+
+
+
+
+
+    }
+}
