@@ -94,7 +94,7 @@ namespace SynoLio.Amis {
 			Common.AddExists(action, "api", api);
 			if (feedback != null) {
 				feedback.Init(_Owner.Page);
-				args.Add("feeback", feedback.Render());
+				args.Add("feedback", feedback.Render());
 			}
 			action.Add("args", args);
 			this.AddAction(action);
@@ -295,7 +295,7 @@ namespace SynoLio.Amis {
 			this.AddAction(action);
 		}
 
-		internal void Dialog(String title, FormController form, JObject data, Action<EventAction> onConfirm) {
+		internal void Dialog(String title, FormController form, JObject data, Action<EventAction> onConfirm = null) {
 			JObject action = new JObject();
 			// The form is created under a fresh auto id before it renders, and it is marked as
 			// in-dialog. Calling this again on the same form creates it again under a new id.
@@ -387,7 +387,7 @@ namespace SynoLio.Amis {
 			if (feedback != null) {
 				feedback.Init(_Owner.Page);
 				JObject args = new JObject();
-				args.Add("feeback", feedback.Render());
+				args.Add("feedback", feedback.Render());
 				action.Add("args", args);
 			}
 			this.AddAction(action);

@@ -305,7 +305,7 @@ namespace SynoLio.Amis
         /// The order matters. Owner and name are set before the hooks, attributes are read before
         /// DoCreate and OnCreate, and subclasses may rely on those fields being filled.
         /// </summary>
-        internal void Create(PageController page, Controller owner, string name, MemberInfo info, int index)
+        internal void Create(PageController page, Controller owner = null, string name = null, MemberInfo info = null, int index = -1)
         {
             _Page = page;
             _Owner = owner;

@@ -527,7 +527,9 @@ var mainWind =	window;
 
         public static string GetScriptObj(object obj)
         {
-            return null;
+            if (obj is IScriptValue)
+                return (obj as IScriptValue).GetScript();
+            return JsonConvert.SerializeObject(obj);
         }
     }
 }

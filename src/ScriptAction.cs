@@ -22,6 +22,7 @@ namespace SynoLio.Amis
             List<string> values = new List<string>();
             foreach (Object o in _ActionParams)
             {
+                values.Add(JsUtil.GetScriptObj(o));
             }
             return string.Format(_Script, values.ToArray());
         }

@@ -57,11 +57,7 @@ namespace SynoLio.Amis {
         public FormLayoutGroup Toolbar(params Command[] commands) {
             // Each call adds a new toolbar after whatever has been added so far, so the position
             // in the body follows the call order.
-            ButtonToolbarController bb = new ButtonToolbarController();
-            foreach (Component comp in commands) {
-                bb.AddComps(comp);
-            }
-            _Owner.GetBodyComps().Add(bb);
+            _Owner.Toolbar(commands);
             return this;
         }
     }

@@ -323,7 +323,7 @@ namespace  SynoLio.Amis{
         /// fields and runs the init hooks in one step. Index -1 marks it as not coming from a
         /// field.
         /// </summary>
-        public void FreeCreate(PageController page, Controller  owner,string name){
+        public void FreeCreate(PageController page, Controller  owner,string name=null){
             this.Create(page,owner,name,null,-1);
             CreateAutoFields(page);
             InternalInit();

@@ -77,7 +77,7 @@ namespace SynoLio.Amis {
                    // components. The default body is used if the layout ends up with no body.
                    OnLayout(_PageLayout);
                         if(_PageLayout.HasBody()){
-                            _PageLayout.Render();
+                            page.Add("body", _PageLayout.Render());
                         }else{
                             DefaulRenderBody(page, null);
                         }   	
@@ -87,7 +87,8 @@ namespace SynoLio.Amis {
          }
 
         internal   void SetupPageTitle(){
-           
+            if(string.IsNullOrEmpty(this.Title))
+            this.Title=_PageTitle;
         }
 
         internal override string GetCompType(){
@@ -96,7 +97,7 @@ namespace SynoLio.Amis {
 
         internal override void DoCreate() {
             base.DoCreate();
-           
+            SetupPageTitle();
         }
 
         internal override void DoRenderComps(JObject comp)

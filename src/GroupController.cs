@@ -1,0 +1,29 @@
+using Newtonsoft.Json.Linq;
+
+namespace SynoLio.Amis
+{
+    /// <summary>
+    /// Form items shown side by side, or one above the other when Vertical is set.
+    /// </summary>
+    public class GroupController : Controller, IFormItem
+    {
+        internal override string GetCompType()
+        {
+            return "group";
+        }
+        internal override void DoRenderProps(JObject comp)
+        {
+            base.DoRenderProps(comp);
+            Common.AddExists(comp, "gap", Gap);
+            if (Vertical) comp.Add("direction", "vertical");
+        }
+        public void Toolbar(params Command[] commands)
+        {
+            ButtonToolbarController bb = new ButtonToolbarController();
+            bb.AddComps(commands);
+            AddComps(bb);
+        }
+        public string Gap { get; set; }
+        public bool Vertical { get; set; }
+    }
+}

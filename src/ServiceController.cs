@@ -1,0 +1,20 @@
+using Newtonsoft.Json.Linq;
+
+namespace SynoLio.Amis
+{
+    public class ServiceController : Controller, ICanReload
+    {
+        internal override string GetCompType()
+        {
+            return "service";
+        }
+        internal override void DoRenderProps(JObject comp)
+        {
+            base.DoRenderProps(comp);
+            Common.AddExists(comp, "api", Api);
+            Common.AddExists(comp, "schemaApi", SchemaApi);
+        }
+        public Api Api { get; set; }
+        public Api SchemaApi { get; set; }
+    }
+}
