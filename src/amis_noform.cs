@@ -16,7 +16,7 @@ namespace SynoLio.Amis {
 
             Common.AddExists(comp, "language", Language);
             // Only false is emitted; fullscreen otherwise stays at the renderer default.
-            if (!AllowFullscreen) Common.AddExists(comp, "allowFullscreen", false);
+            if (!AllowFullscreen) comp.Add("allowFullscreen", false);
         }
         public string Language { get; set; }
 

@@ -31,7 +31,7 @@ namespace SynoLio.Amis
             base.DoRenderProps(comp);
             Common.AddExists(comp, "language", Language);
             // Written only when turned off; the default true is left to the renderer.
-            if (!AllowFullscreen) Common.AddExists(comp, "allowFullscreen", false);
+            if (!AllowFullscreen) comp.Add("allowFullscreen", false);
         }
 
         /// <summary>

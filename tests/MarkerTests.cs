@@ -35,6 +35,26 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("提示", (string)input["hint"]);
         }
 
+        public class IdForm : FormController
+        {
+            [Id(null)]
+            public InputText Age;
+        }
+
+        public class IdPage : PageController
+        {
+            [Id(null)]
+            public IdForm Form;
+        }
+
+        [Fact]
+        public void EmptyIdMarkerPrefixesTheNameWithItsOwnersButNotThePage()
+        {
+            JObject form = Host.First<IdPage>();
+            Assert.Equal("Form", (string)form["id"]);
+            Assert.Equal("Form_Age", (string)form["body"][0]["id"]);
+        }
+
         public class ModePage : PageController
         {
             [Horizontal("2", "10"), Inline, Normal]
