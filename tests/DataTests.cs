@@ -92,16 +92,7 @@ namespace SynoLio.Amis.Tests
         [Fact]
         public void PickerTakesItsSchemaFromTheDialogTableAndHeaderForm()
         {
-            AmisGlobal.BaseUrl = "/app";
-            JObject picker;
-            try
-            {
-                picker = Host.First<PickerPage>();
-            }
-            finally
-            {
-                AmisGlobal.BaseUrl = null;
-            }
+            JObject picker = (JObject)Host.Page<PickerPage>("/app")["body"][0];
             Assert.Equal("picker", (string)picker["type"]);
             Assert.Equal("id", (string)picker["valueField"]);
             Assert.Equal("name", (string)picker["labelField"]);

@@ -19,6 +19,20 @@ namespace SynoLio.Amis.Tests
             return JObject.Parse(AmisGlobal.GetPageJson(Group.Children[Group.Children.Count - 1].Name + ".json"));
         }
 
+        /// <summary>Reads a page back with the base address set for the duration of the call.</summary>
+        public static JObject Page<T>(string baseUrl) where T : PageController
+        {
+            AmisGlobal.BaseUrl = baseUrl;
+            try
+            {
+                return Page<T>();
+            }
+            finally
+            {
+                AmisGlobal.BaseUrl = null;
+            }
+        }
+
         /// <summary>The first body item of a page.</summary>
         public static JObject First<T>() where T : PageController
         {

@@ -104,16 +104,7 @@ namespace SynoLio.Amis.Tests
         [Fact]
         public void SelectFamilyBindsOptionsDisablesThemAndFills()
         {
-            AmisGlobal.BaseUrl = "/app";
-            JArray body;
-            try
-            {
-                body = (JArray)Host.Page<SelectPage>()["body"];
-            }
-            finally
-            {
-                AmisGlobal.BaseUrl = null;
-            }
+            JArray body = (JArray)Host.Page<SelectPage>("/app")["body"];
             JArray options = (JArray)body[0]["options"];
             Assert.Equal(new[] { "1", "2", "3" }, options.Select(o => (string)o["value"]).ToArray());
             Assert.Equal(new[] { "一", "二", "3" }, options.Select(o => (string)o["label"]).ToArray());

@@ -46,16 +46,7 @@ namespace SynoLio.Amis.Tests
         [Fact]
         public void OutputsRenderTheirTypesValuesAndRewrittenImages()
         {
-            AmisGlobal.BaseUrl = "/app";
-            JArray body;
-            try
-            {
-                body = (JArray)Host.Page<OutputPage>()["body"];
-            }
-            finally
-            {
-                AmisGlobal.BaseUrl = null;
-            }
+            JArray body = (JArray)Host.Page<OutputPage>("/app")["body"];
             Assert.Equal(new[] { "static", "static-date", "static-datetime", "static-json", "static-image", "static-image", "static-images",
                 "mapping", "code", "progress", "formula", null, "control" }, body.Select(b => (string)b["type"]).ToArray());
             Assert.Equal("t", (string)body[0]["value"]);
