@@ -76,7 +76,7 @@ namespace SynoLio.Amis
         /// </summary>
         public static string GetPageJson(string name)
         {
-            if (!_Pages.ContainsKey(name)) return null;
+            if (name == null || !_Pages.ContainsKey(name)) return null;
             PageController page = Activator.CreateInstance(_Pages[name]) as PageController;
             page.FreeCreate(page, null, null);
             return page.Render().ToString();

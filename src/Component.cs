@@ -274,7 +274,7 @@ namespace SynoLio.Amis
 
         internal void SetupStatic(MemberInfo info)
         {
-            _Static = Common.AttrExists(info, typeof(StaticAttribute));
+            if (Common.AttrExists(info, typeof(StaticAttribute))) _Static = true;
         }
 
         /// <summary>
@@ -519,12 +519,13 @@ namespace SynoLio.Amis
                         value = JToken.FromObject(sta.GetValue());
                     stateData.Add(sta.Name, value);
                 }
-                // Both the state bag and SetData write "data". If both are present, the Add below
-                // throws on the duplicate key.
+                // Both the state bag and SetData write "data"; SetData's items join the state items.
                 json.Add("data", stateData);
             }
 
-            if (_Data != null) json.Add("data", _Data);
+            if (_Data != null)
+                if (json["data"] is JObject data) data.Merge(_Data);
+                else json.Add("data", _Data);
 
             Common.AddExists(json, "static", _Static);
 

@@ -98,6 +98,7 @@ namespace SynoLio.Amis {
                 // unfinished; its members are then lost, because they were never added anywhere.
                 if (!_Owner.DisabledLayout && comp.Group != null) {
                     gi = comp.Group;
+                    comp.Group = null;
                     liComps = new List<Component>();
                     lsComps = new List<Command>();
                 }

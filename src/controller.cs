@@ -412,9 +412,8 @@ namespace  SynoLio.Amis{
             // Title components are rendered without the Visible filter that is applied to body
             // components.
             if(this._TitleComps.Count!=0){
-                   comp.Add(
-                       "title" ,
-                       Common.GetJsonComps(this._TitleComps.ToArray()) );
+                   comp["title"] =
+                       Common.GetJsonComps(this._TitleComps.ToArray());
             }
         }
        

@@ -118,6 +118,10 @@ namespace SynoLio.Amis.Tests
             [Embed] public InputText D;
             [Embed] public InputText E;
             public InputText Rest;
+            [Group(2, "联系")] public InputText F;
+            public InputText G;
+            [Group(2)] public InputText H;
+            public InputHidden Key;
             protected override void OnLayout(FormLayout layout)
             {
                 layout.AddGroup("分组").Vertical().Gap("md").Add(A).Toolbar(new Button());
@@ -138,7 +142,7 @@ namespace SynoLio.Amis.Tests
         public void FormLayoutPlacesGroupsTabsFieldSetsAndDividers()
         {
             JArray body = (JArray)Host.First<LayoutFormPage>()["body"];
-            Assert.Equal(new[] { "group", "group", "tabs", "fieldSet", "divider", "divider", "input-text" }, body.Select(b => (string)b["type"]).ToArray());
+            Assert.Equal(new[] { "group", "group", "tabs", "fieldSet", "divider", "divider", "input-text", "group", "group" }, body.Select(b => (string)b["type"]).ToArray());
             JObject group = (JObject)body[0];
             Assert.Equal("分组", (string)group["label"]);
             Assert.Equal("vertical", (string)group["direction"]);
@@ -153,6 +157,9 @@ namespace SynoLio.Amis.Tests
             Assert.True((bool)body[3]["collapsable"]);
             Assert.Equal("E", (string)body[3]["body"][0]["name"]);
             Assert.Equal("Rest", (string)body[6]["name"]);
+            Assert.Equal("联系", (string)body[7]["label"]);
+            Assert.Equal(new[] { "F", "G" }, body[7]["body"].Select(b => (string)b["name"]).ToArray());
+            Assert.Equal(new[] { "H", "Key" }, body[8]["body"].Select(b => (string)b["name"]).ToArray());
         }
 
         public class GroupForm : FormController

@@ -35,6 +35,7 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("提示", (string)input["hint"]);
         }
 
+        [Static]
         public class IdForm : FormController
         {
             [Id(null)]
@@ -48,9 +49,10 @@ namespace SynoLio.Amis.Tests
         }
 
         [Fact]
-        public void EmptyIdMarkerPrefixesTheNameWithItsOwnersButNotThePage()
+        public void EmptyIdMarkerPrefixesTheNameWithItsOwnersButNotThePageAndClassStaticStays()
         {
             JObject form = Host.First<IdPage>();
+            Assert.True((bool)form["static"]);
             Assert.Equal("Form", (string)form["id"]);
             Assert.Equal("Form_Age", (string)form["body"][0]["id"]);
         }
@@ -76,6 +78,7 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("9", (string)body[2]["horizontal"]["right"]);
         }
 
+        [PageTitle("位置")]
         public class PlacedPage : PageController
         {
             [Title]

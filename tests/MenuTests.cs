@@ -86,6 +86,7 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("日志", (string)page["title"]);
             Assert.Equal("text", (string)page["body"][0]["type"]);
             Assert.Null(AmisGlobal.GetPageJson("sys_missing.json"));
+            Assert.Null(AmisGlobal.GetPageJson(null));
         }
 
         [Fact]

@@ -56,6 +56,7 @@ namespace SynoLio.Amis.Tests
 
         public class LoadingPage : PageController
         {
+            public StateStr Mode;
             public QText Text;
             protected override void OnInit()
             {
@@ -69,6 +70,7 @@ namespace SynoLio.Amis.Tests
         {
             JObject page = Host.Page<LoadingPage>();
             Assert.False((bool)page["data"]["isLoading"]);
+            Assert.True(((JObject)page["data"]).ContainsKey("Mode"));
             Assert.Equal("spinner", (string)page["body"]["type"]);
             Assert.Equal("${isLoading}", (string)page["body"]["showOn"]);
             Assert.Equal("text", (string)page["body"]["body"][0]["type"]);
