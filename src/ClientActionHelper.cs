@@ -411,7 +411,7 @@ namespace SynoLio.Amis {
 			JObject action = new JObject();
 			action.Add("actionType", "url");
 			JObject args = new JObject();
-			action.Add("url", AmisGlobal.Rewrite(url));
+			args.Add("url", AmisGlobal.Rewrite(url));
 			action.Add("args", args);
 			this.AddAction(action);
 		}

@@ -13,10 +13,10 @@ namespace SynoLio.Amis
 
         public void Add(string name, object value)
         {
-            // A ScriptValue is stored as its string form; anything else is serialized with
-            // JToken.FromObject. A repeated name throws, because JObject.Add rejects duplicate
-            // keys.
-            if (value is ScriptValue) _Value.Add(name, value.ToString()); else _Value.Add(name, JToken.FromObject(value));
+            // A script value is stored as its script and null as a JSON null; anything else is
+            // serialized with JToken.FromObject. A repeated name throws, because JObject.Add
+            // rejects duplicate keys.
+            if (value is GenericScriptValue) _Value.Add(name, value.ToString()); else _Value.Add(name, value == null ? null : JToken.FromObject(value));
         }
         public void Add(DynValue comp, object value) { Add(comp.CompName, value); }
         public void Add(StateItem item, object value) { Add(item.Name, value); }

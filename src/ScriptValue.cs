@@ -31,7 +31,7 @@ namespace SynoLio.Amis
                 return new ScriptValue(_Value.Substring(0, _Value.Length - 1) + "[" + c.CompName + "]}");
             }
             else
-                return new ScriptValue("");
+                return new ScriptValue(_Value + "[" + c.CompName + "]");
         }
     }
 }

@@ -8,6 +8,7 @@ namespace SynoLio.Amis
         {
             return "service";
         }
+        internal override bool DefaultRenderName() { return true; }
         internal override void DoRenderProps(JObject comp)
         {
             base.DoRenderProps(comp);

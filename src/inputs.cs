@@ -269,7 +269,7 @@ namespace SynoLio.Amis {
 
          public ScriptValue ClientValue{get {
             // Client-side expression that refers to this input by its rendered name.
-            return new ScriptValue("${"+CompName+"}");
+            return new ScriptValue("${"+MapName.Split('_')[0]+"}");
         }}
         
         protected Input() : base() { }

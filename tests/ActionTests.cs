@@ -52,6 +52,8 @@ namespace SynoLio.Amis.Tests
                     e.Custom("doIt()");
                     e.ConfirmDialog("确定?");
                     e.CloseLoading();
+                    e.SetValue(Count, new GETRENDERERDATA(Name, "value"));
+                    e.SetValue(Count, (object)null);
                 });
                 Name.OnChange(e => e.Submit("/api/change"));
             }
@@ -64,7 +66,7 @@ namespace SynoLio.Amis.Tests
             JArray acts = (JArray)page["body"][2]["onEvent"]["click"]["actions"];
             Assert.Equal(new[] { "setValue", "setValue", "setValue", "setValue", "setValue", "setValue", "setValue", "setValue",
                 "ajax", "ajax", "ajax", "toast", "toast", "alert", "reload", "show", "hidden", "disabled", "enabled", "static",
-                "clear", "reset", "validate", "focus", "submit", "url", "link", "custom", "confirmDialog", "setValue" },
+                "clear", "reset", "validate", "focus", "submit", "url", "link", "custom", "confirmDialog", "setValue", "setValue", "setValue" },
                 acts.Select(a => (string)a["actionType"]).ToArray());
             Assert.True((bool)acts[0]["args"]["value"]["isLoading"]);
             Assert.Equal("${myResult}", (string)acts[1]["args"]["value"]);
@@ -88,8 +90,10 @@ namespace SynoLio.Amis.Tests
             Assert.Null(acts[16]["weight"]);
             Assert.Null(acts[17]["expression"]);
             Assert.Equal("Form", (string)acts[21]["componentId"]);
-            Assert.Equal("/next", (string)acts[25]["url"]);
+            Assert.Equal("/next", (string)acts[25]["args"]["url"]);
             Assert.Equal("系统提示", (string)acts[28]["dialog"]["title"]);
+            Assert.Equal("${GETRENDERERDATA('Name','value')}", (string)acts[30]["args"]["value"]["Count"]);
+            Assert.Equal(JTokenType.Null, acts[31]["args"]["value"]["Count"].Type);
             Assert.Equal("/api/change", (string)page["body"][1]["onEvent"]["change"]["actions"][0]["api"]);
         }
     }

@@ -154,6 +154,7 @@ namespace SynoLio.Amis.Tests
         {
             JArray body = (JArray)Host.Page<ServicePage>()["body"];
             Assert.Equal("service", (string)body[0]["type"]);
+            Assert.Equal("Info", (string)body[0]["name"]);
             Assert.Equal("/api/detail", (string)body[0]["api"]);
             Assert.Equal("/api/schema", (string)body[0]["schemaApi"]);
             Assert.Equal("Name", (string)body[0]["body"][0]["name"]);

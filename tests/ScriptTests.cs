@@ -20,6 +20,7 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("x.b", new ScriptValue("x").Prop("b").Script);
             Assert.Equal("${myResult.id}", new AjaxResult().Prop("id").Script);
             Assert.Equal("${a[n]}", a.Prop(new QText { CompName = "n" }).Script);
+            Assert.Equal("row[n]", new ScriptValue("row").Prop(new QText { CompName = "n" }).Script);
             Assert.Equal("${GETRENDERERDATA('t','value')}", new GETRENDERERDATA(new QText { CompName = "t" }, "value").Script);
             Assert.Equal("root", (string)new RootVar());
         }
@@ -27,6 +28,7 @@ namespace SynoLio.Amis.Tests
         public class ScriptPage : PageController
         {
             public StateNum _count;
+            [Map("nick")]
             public InputText Name;
             public Button Go;
             protected override void OnInit()
@@ -40,7 +42,7 @@ namespace SynoLio.Amis.Tests
         {
             Newtonsoft.Json.Linq.JObject page = Host.Page<ScriptPage>();
             Assert.True(((Newtonsoft.Json.Linq.JObject)page["data"]).ContainsKey("count"));
-            Assert.Equal("${count}+${Name}", (string)page["body"][1]["onEvent"]["click"]["actions"][0]["args"]["value"]);
+            Assert.Equal("${count}+${nick}", (string)page["body"][1]["onEvent"]["click"]["actions"][0]["args"]["value"]);
         }
 
         [Fact]
