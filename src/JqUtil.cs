@@ -55,7 +55,7 @@ namespace SynoLio.Amis
   
         public static string Readonly(string id, bool value)
         {
-            return "$('#" + id + "').attr('readonly'," + JsUtil.VarToJsonValue(!value) + ");";
+            return "$('#" + id + "').attr('readonly'," + JsUtil.VarToJsonValue(value) + ");";
         }
         public static string Disabled(string id, bool value)
         {
@@ -64,7 +64,7 @@ namespace SynoLio.Amis
 
         public static string DisabledInput(string id, bool value)
         {
-            return "$('#" + id + " input').attr('disabled'," + JsUtil.VarToJsonValue(!value) + ");";
+            return "$('#" + id + " input').attr('disabled'," + JsUtil.VarToJsonValue(value) + ");";
         }
         public static string Checked(string id,Object value)
         { 

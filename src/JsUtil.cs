@@ -137,7 +137,7 @@ grid.MarkEdit();
                             cellValue = cellInnerText;
                         }
                     }
-                    backAssignment += GetAssignWgCellValJs(s, cellInnerText, cellValue);
+                    backAssignment += GetAssignWgCellValJs(s, cellValue, cellInnerText);
                 }
             }
             //添加变化加号
@@ -448,7 +448,7 @@ var mainWind =	window;
 
         public static string UpdateWebComboValueById(string id, object value, int index)
         {
-            return string.Format("ISGetObject('{0}').SetValue('{1}'); ", id, JsUtil.EncodeString(Convert.ToString(value)));
+            return string.Format("ISGetObject('{0}').SetValue({1}); ", id, JsUtil.EncodeString(Convert.ToString(value)));
         }
         public static string UpdateRadioValueById(string id, object value)
         {

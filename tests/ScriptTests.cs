@@ -73,7 +73,12 @@ namespace SynoLio.Amis.Tests
             Assert.Equal("$('#a').hide()", JqUtil.Visible("a", false));
             Assert.Equal("$('#a').val('x');", JqUtil.Val("a", "x"));
             Assert.Equal("$('#a').html(\"\");", JqUtil.Html("a", null));
-            Assert.Equal("$('#a').attr('readonly',false);", JqUtil.Readonly("a", true));
+            Assert.Equal("$('#a').attr('readonly',true);", JqUtil.Readonly("a", true));
+            Assert.Equal("$('#a input').attr('disabled',true);", JqUtil.DisabledInput("a", true));
+            Assert.Equal("ISGetObject('w').SetValue(\"abc\"); ", JsUtil.UpdateWebComboValueById("w", "abc", 0));
+            string grid = JsUtil.GetReturnValueOfGrid("g", null, new[] { "Name" }, new object[] { "Bob@7" });
+            Assert.Contains("cell.innerText=\"Bob\";", grid);
+            Assert.Contains("grid.AddInput('Row_Name',\"7\");", grid);
             Assert.Equal("$('#a').prop('checked',true);", JqUtil.Checked("a", true));
         }
     }
