@@ -134,9 +134,9 @@ namespace SynoLio.Amis
                     if (!string.IsNullOrEmpty(AmisGlobal.MainModule))
                     {
                         // With a main module set, the home entry goes first among the first
-                        // group's children; a first group without children leaves this null and
-                        // the Insert throws.
+                        // group's children; a first group without children gets a list for it.
                         JArray jChildren = jItem["children"] as JArray;
+                        if (jChildren == null) jItem.Add("children", jChildren = new JArray());
                         jChildren.Insert(0, jHome);
                     }
                 }

@@ -91,11 +91,11 @@ namespace SynoLio.Amis
                 Controller c = this.Owner;
                 while (c != null)
                 {
-                    if (!string.IsNullOrEmpty(c._Name))
+                    if (!string.IsNullOrEmpty(c._Name) && !(c is PageController))
                         sValue = c._Name + "_" + sValue;
                     c = c.Owner;
-                    // Page names are never prefixed, so the walk ends here and a page controller
-                    // never shows up in a child's id.
+                    // Page names are never prefixed, and the walk ends at the first page above,
+                    // so a page controller never shows up in a child's id.
                     if (c is PageController) 
                         c = null;
                 }

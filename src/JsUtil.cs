@@ -102,7 +102,7 @@ grid.MarkEdit();
             string backAssignment = "";
             if (editingValue != null)
             {
-                backAssignment = string.Format("if (mainWind.ActiveEditObject) mainWind.ActiveEditObject.element.value='{0}';", editingValue);
+                backAssignment = string.Format("if (mainWind.ActiveEditObject) mainWind.ActiveEditObject.element.value={0};", JsonConvert.ToString(editingValue, '\'', StringEscapeHandling.EscapeHtml));
             }
             int idx = -1;
             foreach (string s in editFields)
@@ -178,7 +178,7 @@ searchResult=false;
 //grid.ActivateEditMode(false); 
 mainWind.ActiveEditObject.element.value='';
 
-alert('{1}',function(){2}
+alert({1},function(){2}
     setTimeout(function () {2}
         var row0 = grid.RootTable.GetRow(0);
         if (row0) {2}
@@ -192,7 +192,7 @@ alert('{1}',function(){2}
     {3}, 50);
 {3}); 
 ";
-            return string.Format(js, gridId, error, "{", "}");
+            return string.Format(js, gridId, JsonConvert.ToString(error, '\'', StringEscapeHandling.EscapeHtml), "{", "}");
         }
         public static string GetRowInputValueJs(string gridId, string editingValue, string[] editFields, object[] backValues)
         {

@@ -93,9 +93,9 @@ namespace SynoLio.Amis {
             List<Command> lsComps = null;
             GroupInfo gi = null;
             //布局裹挟
-            foreach (Component comp in Owner.BodyComps) {
-                // A component that carries Group starts a new group and drops any group still
-                // unfinished; its members are then lost, because they were never added anywhere.
+            Component[] comps = Owner.BodyComps;
+            foreach (Component comp in comps) {
+                // A component that carries Group starts a new group.
                 if (!_Owner.DisabledLayout && comp.Group != null) {
                     gi = comp.Group;
                     comp.Group = null;
@@ -113,9 +113,10 @@ namespace SynoLio.Amis {
                     } else
                         liComps.Add(comp);
 
-                    // The group is written out once exactly Count members have been gathered; if
-                    // that number is never reached, the group is never emitted.
-                    if (liComps.Count + lsComps.Count == gi.Count) {
+                    // The group is written out once Count members have been gathered, or with
+                    // fewer when the body ends or the next component starts a group of its own.
+                    int next = Array.IndexOf(comps, comp) + 1;
+                    if (liComps.Count + lsComps.Count == gi.Count || next == comps.Length || comps[next].Group != null) {
                         //分组处理
                         FormLayoutGroup g = AddGroup(gi.Label, gi.Desc);
                         g.Gap(gi.Gap);

@@ -125,7 +125,8 @@ namespace  SynoLio.Amis{
                     // including itself. GridColumns likewise gathers the next N items into one
                     // grid. Both markers are cleared on the component so that a second render does
                     // not reopen them.
-                    foreach(Component c in this.BodyComps ){
+                    Component[] comps=this.BodyComps;
+                    foreach(Component c in comps ){
                         if(DisabledLayout==false  && c.Group!=null ){
                             //进入group组
                              currentGroup=c.Group;
@@ -152,9 +153,10 @@ namespace  SynoLio.Amis{
                             // The group closes once components plus toolbar commands reach Count.
                             // Items passed to newBody by AddCompToGroup are not counted, so with
                             // Count 3 and one hidden input inside, the group takes in four items.
-                            // If the body ends first, the open group is dropped and never
-                            // rendered.
-                            if(groupComps.Count+toolbarCmds.Count==currentGroup.Count){
+                            // If the body ends first, or the next item opens a group of its own,
+                            // the group closes with what it has.
+                            int next=Array.IndexOf(comps,c)+1;
+                            if(groupComps.Count+toolbarCmds.Count==currentGroup.Count || next==comps.Length || comps[next].Group!=null){
                                 //成型
                                 GroupController g=new GroupController();
                                 g.FreeCreate(this.Page,this,null);

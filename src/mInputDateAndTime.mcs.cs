@@ -55,8 +55,8 @@ namespace SynoLio.Amis
     public class InputDateTime : InputDate
     {
         /// <summary>
-        /// Inherits the date value format default, minDate and maxDate; only the component type and
-        /// the tag differ.
+        /// Inherits minDate and maxDate; its value format joins the date and time defaults, so the
+        /// selected time is kept.
         /// </summary>
         internal override string GetCompType()
         {
@@ -66,6 +66,12 @@ namespace SynoLio.Amis
         internal override string GetDateTimeTag()
         {
             return "DateTime";
+        }
+
+        internal override void DoCreate()
+        {
+            base.DoCreate();
+            ValueFormat = AmisGlobal.DefaultUI.InputDate_ValueFormat + " " + AmisGlobal.DefaultUI.InputTime_ValueFormat;
         }
 
         internal override void DoRenderProps(JObject comp)

@@ -76,6 +76,7 @@ namespace SynoLio.Amis.Tests
             Assert.Equal(5, (int)body[25]["count"]);
             Assert.False((bool)body[27]["jsonValues"]);
             Assert.Equal("YYYY-MM-DD", (string)body[16]["valueFormat"]);
+            Assert.Equal("YYYY-MM-DD HH:mm", (string)body[17]["valueFormat"]);
             Assert.Equal("HH:mm", (string)body[18]["valueFormat"]);
             Assert.Equal("YYYY-MM", (string)body[20]["inputFormat"]);
         }

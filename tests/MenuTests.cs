@@ -64,6 +64,10 @@ namespace SynoLio.Amis.Tests
                 Assert.Equal(2, menu.Count);
                 Assert.Equal("首页", (string)menu[0]["children"][0]["title"]);
                 Assert.Equal(4, ((JArray)menu[0]["children"]).Count);
+                AppMenu empty = new AppMenu();
+                empty.AddHome("首页", "/home", "fa fa-home");
+                empty.AddGroup(new AppMenuItem("空"));
+                Assert.Equal("/home", (string)JArray.Parse(AmisGlobal.GetMenuJson(empty))[0]["children"][0]["path"]);
             }
             finally
             {

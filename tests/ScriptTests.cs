@@ -79,6 +79,8 @@ namespace SynoLio.Amis.Tests
             string grid = JsUtil.GetReturnValueOfGrid("g", null, new[] { "Name" }, new object[] { "Bob@7" });
             Assert.Contains("cell.innerText=\"Bob\";", grid);
             Assert.Contains("grid.AddInput('Row_Name',\"7\");", grid);
+            Assert.Contains("element.value='O\\u0027Brien';", JsUtil.GetReturnValueOfGrid("g", "O'Brien", new string[0], new object[0]));
+            Assert.Contains("alert('can\\u0027t\\nx',", JsUtil.GetRowInputErrorJs("g", "can't\nx"));
             Assert.Equal("$('#a').prop('checked',true);", JqUtil.Checked("a", true));
         }
     }
