@@ -128,7 +128,7 @@ namespace SynoLio.Amis {
 			this.AddAction(action);
 		}
 
-		internal void Downlaod(Api api) {
+		internal void Download(Api api) {
 			JObject action = new JObject();
 			action.Add("actionType", "download");
 			Common.AddExists(action, "api", api);
@@ -541,7 +541,7 @@ namespace SynoLio.Amis {
 		/// This reload targets by component name rather than by id. A non-empty param is appended
 		/// as a query, so "grid" with "a=1" gives "grid?a=1".
 		/// </summary>
-		public void Reload2(ICanReload target, string param = null) {
+		internal void ReloadByName(ICanReload target, string param = null) {
 			JObject action = new JObject();
 			action.Add("actionType", "reload");
 			var compName = target.CompName;
@@ -551,25 +551,25 @@ namespace SynoLio.Amis {
 			this.AddAction(action);
 		}
 
-		internal void Close2() {
+		internal void Close() {
 			JObject action = new JObject();
 			action.Add("actionType", "close");
 			this.AddAction(action);
 		}
 
-		internal void Cancel2() {
+		internal void Cancel() {
 			JObject action = new JObject();
 			action.Add("actionType", "cancel");
 			this.AddAction(action);
 		}
 
-		internal void Prev2() {
+		internal void Prev() {
 			JObject action = new JObject();
 			action.Add("actionType", "prev");
 			this.AddAction(action);
 		}
 
-		internal void Next2() {
+		internal void Next() {
 			JObject action = new JObject();
 			action.Add("actionType", "next");
 			this.AddAction(action);

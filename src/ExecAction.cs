@@ -142,7 +142,7 @@ namespace SynoLio.Amis
         /// <param name="param">追加的参数，会加在 url 后面（作为 query string）</param>
         public void Reload(ICanReload target, string param = null)
         {
-            _Helper.Reload2(target, param);
+            _Helper.ReloadByName(target, param);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace SynoLio.Amis
         /// </summary>
         public void Close()
         {
-            _Helper.Close2();
+            _Helper.Close();
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace SynoLio.Amis
         /// </summary>
         public void Cancel()
         {
-            _Helper.Cancel2();
+            _Helper.Cancel();
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace SynoLio.Amis
         /// </summary>
         public void Prev()
         {
-            _Helper.Prev2();
+            _Helper.Prev();
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace SynoLio.Amis
         /// </summary>
         public void Next()
         {
-            _Helper.Next2();
+            _Helper.Next();
         }
     }
 }
