@@ -58,14 +58,14 @@ namespace SynoLio.Amis
 
     /// <summary>
     /// Title and route come from the page type; for example, a type named OrderList yields the
-    /// route from ToUnderscoreCase of "OrderList".
+    /// route "order-list".
     /// </summary>
     public class AppMenuItem<T> : AppMenuItem where T : PageController
     {
         public AppMenuItem(bool cache=true)
         {
             Title = AmisGlobal.GetPageTitle(typeof(T));
-            string route = Common.ToUnderscoreCase(typeof(T).Name);
+            string route = Common.ToKebabCase(typeof(T).Name);
             Route = route;
             AutoRouteInfo routeInfo = new AutoRouteInfo() { Cache = cache, ServerPageType=typeof(T) };
             SetAutoRouteInfo(routeInfo);

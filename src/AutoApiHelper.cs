@@ -45,7 +45,7 @@ namespace SynoLio.Amis
         public void AddRoute(Type serverPageType, string param = null, bool cache = true)
         {
             string pageTitle = AmisGlobal.GetPageTitle(serverPageType);
-            string name = Common.ToUnderscoreCase(serverPageType.Name);
+            string name = Common.ToKebabCase(serverPageType.Name);
             var route = this.AddRoute(name, param, "AmisPage", pageTitle, cache);
             AmisGlobal.AddPage(route.Name + ".json", serverPageType);
             AmisGlobal.AddRoutePath(serverPageType, route.Path);

@@ -394,7 +394,7 @@ namespace SynoLio.Amis
             return arr;
         }
 
-        internal static string ToUnderscoreCase(string str)
+        internal static string ToKebabCase(string str)
         {
             // Puts '-' before each uppercase letter except the first, then lowercases everything:
             // "PageTitle" becomes "page-title".

@@ -25,7 +25,7 @@ namespace SynoLio.Amis
             base.DoRenderComps(comp);
             // The body controller's output is written under the "items" key of this component's
             // JSON.
-            if (_Body != null) _Body.DefaulRenderBody(comp, "items");
+            if (_Body != null) _Body.DefaultRenderBody(comp, "items");
         }
 
         /// <summary>

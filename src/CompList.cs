@@ -27,7 +27,7 @@ namespace SynoLio.Amis
             {
                 // Only a type deriving directly from Controller writes its parts straight into the
                 // list item; deeper subclasses are rendered whole under "body".
-                if (_Body.GetType().BaseType == typeof(Controller)) _Body.DefaulRenderBody(jListItem, null);
+                if (_Body.GetType().BaseType == typeof(Controller)) _Body.DefaultRenderBody(jListItem, null);
                 else jListItem.Add("body", _Body.Render());
             }
             // Skipped when no actions were set; an empty array still adds an empty "actions"

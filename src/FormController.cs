@@ -49,7 +49,7 @@ namespace SynoLio.Amis
             if (_FormLayout.HasBody())
                 comp.Add("body", _FormLayout.FormRender());
             else
-                DefaulRenderBody(comp, null);
+                DefaultRenderBody(comp, null);
             if (!InDialog) RenderActions(comp);
         }
 

@@ -94,7 +94,7 @@ namespace  SynoLio.Amis{
         /// components, the Title or class name becomes the body text, so the output is never an
         /// empty body.
         /// </summary>
-        internal void DefaulRenderBody(JObject comp ,string bodyTag){
+        internal void DefaultRenderBody(JObject comp ,string bodyTag){
             if(string.IsNullOrEmpty(bodyTag))
             bodyTag=GetBodyTag();
             if(string.IsNullOrEmpty(_Body)){
@@ -424,7 +424,7 @@ namespace  SynoLio.Amis{
 
         internal override void DoRenderComps(JObject comp)
         {
-            DefaulRenderBody(comp,null);
+            DefaultRenderBody(comp,null);
         }
         protected virtual void DoInit(){
             
@@ -483,7 +483,7 @@ namespace  SynoLio.Amis{
 
         internal override void DoRenderComps(JObject comp)
         {
-            DefaulRenderBody(comp,null);
+            DefaultRenderBody(comp,null);
             // An empty array, unlike a missing key, stops the front end from adding its default
             // dialog buttons.
             if(_UseEmptyActions){

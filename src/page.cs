@@ -69,7 +69,7 @@ namespace SynoLio.Amis {
                  JObject  loading = new JObject();
                  loading.Add("type", "spinner");
                  loading.Add("showOn", "${isLoading}");
-                 DefaulRenderBody(loading,null );
+                 DefaultRenderBody(loading,null );
                  page.Add("body",loading);             
              }else{
                  if (this.BodyComps.Length != 0) {
@@ -79,9 +79,9 @@ namespace SynoLio.Amis {
                         if(_PageLayout.HasBody()){
                             page.Add("body", _PageLayout.Render());
                         }else{
-                            DefaulRenderBody(page, null);
+                            DefaultRenderBody(page, null);
                         }   	
-            } else DefaulRenderBody(page, null);
+            } else DefaultRenderBody(page, null);
              }
            
          }
