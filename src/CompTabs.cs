@@ -21,13 +21,13 @@ namespace SynoLio.Amis
         /// Walks from the owner's type up to Controller, so nested tab types declared on base
         /// classes are also collected. Types without CompIndex count as index 0.
         /// </summary>
-        internal void Setup(int index, List<Controller> owner)
+        internal void Setup(int index, List<Controller> parts)
         {
             var p = this.Owner.GetType();
             while (p != typeof(Controller))
             {
-                var Types = p.GetNestedTypes();
-                foreach (var type in Types)
+                var types = p.GetNestedTypes();
+                foreach (var type in types)
                 {
                     if (type.IsSubclassOf(typeof(TabController)))
                     {
@@ -42,7 +42,7 @@ namespace SynoLio.Amis
                             tc.Tabs = this;
                             tc.FreeCreateNoInit(this.Page, null, null);
                             this._Tabs.Add(tc);
-                            owner.Add(tc);
+                            parts.Add(tc);
                         }
                     }
                 }

@@ -32,23 +32,22 @@ namespace SynoLio.Amis
                 // empty label.
                 foreach (var v in _Rows.Split(';'))
                 {
-                    JObject kk = new JObject();
-                    kk.Add("label", v);
-                    rows.Add(kk);
+                    JObject row = new JObject();
+                    row.Add("label", v);
+                    rows.Add(row);
                 }
                 comp.Add("rows", rows);
             }
-            // The local is called rows but builds the column list, written under "columns".
             if (_Cols != null)
             {
-                JArray rows = new JArray();
+                JArray columns = new JArray();
                 foreach (var v in _Cols.Split(';'))
                 {
-                    JObject kk = new JObject();
-                    kk.Add("label", v);
-                    rows.Add(kk);
+                    JObject column = new JObject();
+                    column.Add("label", v);
+                    columns.Add(column);
                 }
-                comp.Add("columns", rows);
+                comp.Add("columns", columns);
             }
         }
 

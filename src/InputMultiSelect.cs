@@ -32,25 +32,25 @@ namespace SynoLio.Amis
         {
             // Each Bind call replaces earlier options.
             _Options = new JArray();
-            string[] groupsD = groups.Split(';');
-            int count = -1;
-            foreach (var v in groupsD)
+            string[] groupNames = groups.Split(';');
+            int index = -1;
+            foreach (var v in groupNames)
             {
-                count++;
+                index++;
                 JObject group = new JObject();
                 group.Add("label", v);
                 JArray array = new JArray();
                 // groupDatas needs one entry per group name in order; fewer entries throw
                 // IndexOutOfRangeException.
-                string[] itemsD = groupDatas[count].Split(';');
-                foreach (var vv in itemsD)
+                string[] itemTexts = groupDatas[index].Split(';');
+                foreach (var itemText in itemTexts)
                 {
-                    // Every item needs "value=label"; an item without '=' throws at oneD[1], and
+                    // Every item needs "value=label"; an item without '=' throws at pair[1], and
                     // text after a second '=' is dropped.
-                    string[] oneD = vv.Split('=');
+                    string[] pair = itemText.Split('=');
                     JObject item = new JObject();
-                    item.Add("value", oneD[0]);
-                    item.Add("label", oneD[1]);
+                    item.Add("value", pair[0]);
+                    item.Add("label", pair[1]);
                     array.Add(item);
                 }
                 group.Add("children", array);

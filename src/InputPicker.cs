@@ -49,10 +49,10 @@ namespace SynoLio.Amis
                 table.Remove("type");
 
                 // If present, the dialog's header form is embedded as the table's headerToolbar.
-                FormController columnForms = _Picker.GetHeaderForm();
-                if (columnForms != null)
+                FormController headerForm = _Picker.GetHeaderForm();
+                if (headerForm != null)
                 {
-                    JObject form = columnForms.Render();
+                    JObject form = headerForm.Render();
                     table.Add("headerToolbar", form);
                 }
 
