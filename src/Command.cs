@@ -29,9 +29,9 @@ namespace SynoLio.Amis
             {
                 Close = Common.AttrExists(InternalInfo, typeof(CloseAttribute));
                 UnClose = Common.AttrExists(InternalInfo, typeof(UnCloseAttribute));
-                ConfirmAttribute temp = Attribute.GetCustomAttribute(InternalInfo, typeof(ConfirmAttribute)) as ConfirmAttribute;
-                if (temp != null)
-                    _ConfirmText = temp.Value;
+                ConfirmAttribute confirm = Attribute.GetCustomAttribute(InternalInfo, typeof(ConfirmAttribute)) as ConfirmAttribute;
+                if (confirm != null)
+                    _ConfirmText = confirm.Value;
                 TooltipAttribute tooltip = Attribute.GetCustomAttribute(InternalInfo, typeof(TooltipAttribute)) as TooltipAttribute;
                 if (tooltip != null)
                     _Tooltip = tooltip.Value;

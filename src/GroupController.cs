@@ -19,9 +19,9 @@ namespace SynoLio.Amis
         }
         public void Toolbar(params Command[] commands)
         {
-            ButtonToolbarController bb = new ButtonToolbarController();
-            bb.AddComps(commands);
-            AddComps(bb);
+            ButtonToolbarController toolbar = new ButtonToolbarController();
+            toolbar.AddComps(commands);
+            AddComps(toolbar);
         }
         public string Gap { get; set; }
         public bool Vertical { get; set; }

@@ -30,29 +30,29 @@ namespace SynoLio.Amis
 
         internal override void DoRenderComps(JObject comp)
         {
-            List<Component> coms = new List<Component>();
-            Component k = null;
+            List<Component> valueItems = new List<Component>();
+            Component keyItem = null;
             foreach (var v in _Controller.BodyComps)
             {
                 // Only a component named exactly "keyItem" becomes the key editor; if several
                 // match, the last one wins. Every other component becomes a value item.
                 if (v.CompName == "keyItem")
-                    k = v;
+                    keyItem = v;
                 else
-                    coms.Add(v);
+                    valueItems.Add(v);
             }
 
             Common.AddExists(comp, "addButtonText", AddButtonText);
-            if (k != null)
+            if (keyItem != null)
             {
-                JObject kk = k.Render();
+                JObject keyJson = keyItem.Render();
                 // The renderer takes the key item's name from its slot, so the name produced by
                 // Render is removed.
-                kk.Remove("name");
-                comp.Add("keyItem", kk);
+                keyJson.Remove("name");
+                comp.Add("keyItem", keyJson);
             }
             // valueItems is always written, even when empty.
-            comp.Add("valueItems", Common.GetJsonComps(coms.ToArray()));
+            comp.Add("valueItems", Common.GetJsonComps(valueItems.ToArray()));
         }
 
         internal string AddButtonText { get; set; }

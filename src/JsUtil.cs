@@ -141,8 +141,8 @@ grid.MarkEdit();
                 }
             }
             //添加变化加号
-            string extraaction = @"if(typeof(wgGetActiveGrid)!='undefined'){var gridId = wgGetActiveGrid();var grid = ISGetObject(gridId);var newRow=grid.RootTable.GetNewRow();$(newRow).children(""td[cellModified='true']:first"").html('<A style=""margin-left:20px;"" onclick=""addEntry();return false;"" title=""添  加(F12)"" href=""#"">添加</A>');}";
-            backAssignment += GetAssignWgCellValJs("AddOrRemove", JsUtil.EncodeString("添加"), JsUtil.EncodeString("添加"), "", extraaction);
+            string extraAction = @"if(typeof(wgGetActiveGrid)!='undefined'){var gridId = wgGetActiveGrid();var grid = ISGetObject(gridId);var newRow=grid.RootTable.GetNewRow();$(newRow).children(""td[cellModified='true']:first"").html('<A style=""margin-left:20px;"" onclick=""addEntry();return false;"" title=""添  加(F12)"" href=""#"">添加</A>');}";
+            backAssignment += GetAssignWgCellValJs("AddOrRemove", JsUtil.EncodeString("添加"), JsUtil.EncodeString("添加"), "", extraAction);
 
             goBackScript = string.Format(goBackScript, gridId, " { " + backAssignment + " }", "{", "}");
             return goBackScript;

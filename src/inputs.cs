@@ -56,7 +56,7 @@ namespace SynoLio.Amis {
         JObject _ValidationErrors=new JObject();
         private RangeAttribute _RangeAttr;
 
-        private JObject _autoFill;
+        private JObject _AutoFill;
         
         private void SetupValidations(){
           
@@ -80,15 +80,15 @@ namespace SynoLio.Amis {
                _Validations.Add("maxLength:"+maxLen.Value.ToString());
            }
 
-            MinimumAttribute Min= Attribute.GetCustomAttribute(this.InternalInfo, typeof(MinimumAttribute)) as MinimumAttribute ;
-           if(Min!=null){
+            MinimumAttribute min= Attribute.GetCustomAttribute(this.InternalInfo, typeof(MinimumAttribute)) as MinimumAttribute ;
+           if(min!=null){
                // Example: Minimum 1 and Maximum 10 make the rule list "minimum:1,maximum:10".
-               _Validations.Add("minimum:"+Min.Value.ToString());
+               _Validations.Add("minimum:"+min.Value.ToString());
            }
            
-           MaximumAttribute Max= Attribute.GetCustomAttribute(this.InternalInfo, typeof(MaximumAttribute)) as MaximumAttribute ;
-           if(Max!=null){
-               _Validations.Add("maximum:"+Max.Value.ToString());
+           MaximumAttribute max= Attribute.GetCustomAttribute(this.InternalInfo, typeof(MaximumAttribute)) as MaximumAttribute ;
+           if(max!=null){
+               _Validations.Add("maximum:"+max.Value.ToString());
            }
 
            MatchRegAttribute matchReg= Attribute.GetCustomAttribute(this.InternalInfo,typeof(MatchRegAttribute)) as MatchRegAttribute ;
@@ -211,8 +211,8 @@ namespace SynoLio.Amis {
                 Common.AddExists(comp,"menuTpl",_MenuTpl);
                 Common.AddExists(comp,"embed",Embed);
                 Common.AddExists(comp,"valueFormat",ValueFormat);
-                if(_autoFill!=null){
-                    comp.Add("autoFill",_autoFill);
+                if(_AutoFill!=null){
+                    comp.Add("autoFill",_AutoFill);
                 }
                 if(_RangeAttr!=null){
                     comp.Add("min",_RangeAttr.Min);
@@ -246,11 +246,11 @@ namespace SynoLio.Amis {
         }
 
         public void AutoFill(DynValue target ,string resultValueProp){
-            if(_autoFill==null)
-            _autoFill=new JObject();
+            if(_AutoFill==null)
+            _AutoFill=new JObject();
             // Maps the target field to ${prop} from the selected option. Adding the same target
             // twice throws, because JObject rejects duplicate keys.
-            _autoFill.Add(target.CompName,"${"+resultValueProp+"}");
+            _AutoFill.Add(target.CompName,"${"+resultValueProp+"}");
         }
 
         public bool Disabled{get;set;}
