@@ -65,8 +65,7 @@ namespace SynoLio.Amis
         public AppMenuItem(bool cache=true)
         {
             Title = AmisGlobal.GetPageTitle(typeof(T));
-            string route = Common.ToKebabCase(typeof(T).Name);
-            Route = route;
+            Route = Common.ToKebabCase(typeof(T).Name);
             AutoRouteInfo routeInfo = new AutoRouteInfo() { Cache = cache, ServerPageType=typeof(T) };
             SetAutoRouteInfo(routeInfo);
         }

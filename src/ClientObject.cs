@@ -58,7 +58,7 @@ namespace SynoLio.Amis
         void IFeedback.Init(PageController page)
         {
             // The controller is built only here, so Render before Init fails on a null controller.
-            _Controller =(Controller)System.Activator.CreateInstance<T>();
+            _Controller =System.Activator.CreateInstance<T>();
             _Controller.FreeCreate(page,null,null);
         }
 

@@ -196,11 +196,10 @@ namespace SynoLio.Amis
         /// </summary>
         public static string FirstLowerCase(string s)
         {
-            string str = (string)s;
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(s))
                 return "";
 
-            return (str[0].ToString().ToLower() + str.Substring(1));
+            return (s[0].ToString().ToLower() + s.Substring(1));
         }
 
         /// <summary>
@@ -346,8 +345,7 @@ namespace SynoLio.Amis
                 }
 
 
-                var jcomp = rc.Render();
-                arr.Add(jcomp);
+                arr.Add(rc.Render());
             }
 
 

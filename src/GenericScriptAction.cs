@@ -18,7 +18,7 @@ namespace SynoLio.Amis
 
         string IScriptAction.GetScript()
         {
-            return GetScript(); ;
+            return GetScript();
         }
     }
 }

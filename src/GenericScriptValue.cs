@@ -55,8 +55,7 @@ namespace SynoLio.Amis
 
         public static implicit operator string(GenericScriptValue value)
         {
-            Object ov = value;
-            if (ov == null) return null;
+            if (value is null) return null;
             else
                 return value.GetScript();
         }

@@ -23,7 +23,7 @@ namespace SynoLio.Amis
         {
             base.DoCreate();
             // T must have a public parameterless constructor, or CreateInstance throws here.
-            _Controller = (Controller)Activator.CreateInstance(typeof(T));
+            _Controller = Activator.CreateInstance<T>();
             _Controller.FreeCreate(Page, null);
             // The template controller's title doubles as the add button caption.
             AddButtonText = _Controller.Title;

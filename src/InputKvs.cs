@@ -22,7 +22,7 @@ namespace SynoLio.Amis
         internal override void DoCreate()
         {
             base.DoCreate();
-            _Controller = (Controller)Activator.CreateInstance(typeof(T));
+            _Controller = Activator.CreateInstance<T>();
             // T needs a parameterless constructor; its title becomes the add button caption.
             _Controller.FreeCreate(Page, null);
             AddButtonText = _Controller.Title;

@@ -19,9 +19,8 @@ namespace SynoLio.Amis
         internal override void DoRenderProps(JObject comp)
         {
             base.DoRenderProps(comp);
-            // Step is double, so comparing with 0f is an exact zero test; any nonzero value,
-            // negative included, is written.
-            if (Step != 0f)
+            // An exact zero test; any nonzero value, negative included, is written.
+            if (Step != 0)
             {
                 comp.Add("step", Step);
             }

@@ -21,7 +21,7 @@ namespace SynoLio.Amis
         internal override void DoCreate()
         {
             base.DoCreate();
-            _ColumnDef = (Controller)Activator.CreateInstance(typeof(T));
+            _ColumnDef = Activator.CreateInstance<T>();
             _ColumnDef.FreeCreate(Page, null);
         }
 

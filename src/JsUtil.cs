@@ -118,8 +118,7 @@ grid.MarkEdit();
                         System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"\[[\S]*?\]");
                         cellInnerText = reg.Replace(cellInnerText, delegate(System.Text.RegularExpressions.Match m)
                         {
-                            string newStr = string.Format("mainWind.wgGetCellByName(rootRow, '{0}').innerText", m.Value.Substring(1, m.Value.Length - 2));
-                            return newStr;
+                            return string.Format("mainWind.wgGetCellByName(rootRow, '{0}').innerText", m.Value.Substring(1, m.Value.Length - 2));
                         });
                         cellValue = cellInnerText;
                     }
@@ -400,10 +399,10 @@ var mainWind =	window;
                 script = "$('#" + id + "  input').prop('checked',false);";
             else
             {
-                for (int i = 0; i < value.ToString().Length; i++)
+                for (int i = 0; i < value.Length; i++)
                 {
 
-                    string valueChar = value.ToString().Substring(i, 1);
+                    string valueChar = value.Substring(i, 1);
 
                     if (valueChar == "1")
 
