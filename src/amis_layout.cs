@@ -89,49 +89,49 @@ namespace SynoLio.Amis {
         /// </summary>
         /// <returns></returns>
         protected JArray Render() {
-            List<Component> liComps = null;
-            List<Command> lsComps = null;
-            GroupInfo gi = null;
+            List<Component> groupComps = null;
+            List<Command> toolbarCmds = null;
+            GroupInfo currentGroup = null;
             //布局裹挟
             Component[] comps = Owner.BodyComps;
             foreach (Component comp in comps) {
                 // A component that carries Group starts a new group.
                 if (!_Owner.DisabledLayout && comp.Group != null) {
-                    gi = comp.Group;
+                    currentGroup = comp.Group;
                     comp.Group = null;
-                    liComps = new List<Component>();
-                    lsComps = new List<Command>();
+                    groupComps = new List<Component>();
+                    toolbarCmds = new List<Command>();
                 }
-                if (gi != null) {//裹挟
+                if (currentGroup != null) {//裹挟
                     // Commands go to the group toolbar only when WithToolbar is set; otherwise
                     // they are placed among the body items.
                     if (comp is Command) {
-                        if (gi.WithToolbar) {
-                            lsComps.Add(comp as Command);
+                        if (currentGroup.WithToolbar) {
+                            toolbarCmds.Add(comp as Command);
                         } else
-                            liComps.Add(comp);
+                            groupComps.Add(comp);
                     } else
-                        liComps.Add(comp);
+                        groupComps.Add(comp);
 
                     // The group is written out once Count members have been gathered, or with
                     // fewer when the body ends or the next component starts a group of its own.
                     int next = Array.IndexOf(comps, comp) + 1;
-                    if (liComps.Count + lsComps.Count == gi.Count || next == comps.Length || comps[next].Group != null) {
+                    if (groupComps.Count + toolbarCmds.Count == currentGroup.Count || next == comps.Length || comps[next].Group != null) {
                         //分组处理
-                        FormLayoutGroup g = AddGroup(gi.Label, gi.Desc);
-                        g.Gap(gi.Gap);
-                        if (gi.IsVertical)
+                        FormLayoutGroup g = AddGroup(currentGroup.Label, currentGroup.Desc);
+                        g.Gap(currentGroup.Gap);
+                        if (currentGroup.IsVertical)
                             g.Vertical();
-                        if (liComps.Count != 0) {
-                            g.Add(liComps.ToArray());
+                        if (groupComps.Count != 0) {
+                            g.Add(groupComps.ToArray());
                         }
-                        if (lsComps.Count != 0) {
-                            g.Toolbar(lsComps.ToArray());
+                        if (toolbarCmds.Count != 0) {
+                            g.Toolbar(toolbarCmds.ToArray());
                         }
                         //分组结束后重置
-                        gi = null;
-                        liComps = null;
-                        lsComps = null;
+                        currentGroup = null;
+                        groupComps = null;
+                        toolbarCmds = null;
                     }
                 } else {
                     // Add appends to this area's own list, which may be the same list that
