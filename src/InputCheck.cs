@@ -27,7 +27,7 @@ namespace SynoLio.Amis
             Common.AddExists(comp, "option", Text);
         }
 
-        public new bool Value
+        public bool Value
         {
             // Convert.ToBoolean returns false for a null value and throws for strings other than
             // "true" or "false".

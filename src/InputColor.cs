@@ -16,7 +16,7 @@ namespace SynoLio.Amis
             return "input-color";
         }
 
-        public new string Value
+        public string Value
         {
             // A null value reads back as an empty string.
             get { return Convert.ToString(GetValue()); }

@@ -41,7 +41,7 @@ namespace SynoLio.Amis
         public string MaxDate { get; set; }
         public string MinDate { get; set; }
 
-        public new string Value
+        public string Value
         {
             // Convert.ToString returns an empty string for null, so an unset date reads as "".
             get { return Convert.ToString(GetValue()); }
@@ -105,7 +105,7 @@ namespace SynoLio.Amis
             ValueFormat = AmisGlobal.DefaultUI.InputTime_ValueFormat;
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
@@ -132,7 +132,7 @@ namespace SynoLio.Amis
             comp.Add("inputFormat", "YYYY-MM");
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
@@ -156,7 +156,7 @@ namespace SynoLio.Amis
             comp.Add("inputFormat", "MM");
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
@@ -190,7 +190,7 @@ namespace SynoLio.Amis
         /// <summary>
         /// 开始日期与结束日期
         /// </summary>
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
@@ -224,7 +224,7 @@ namespace SynoLio.Amis
             return "input-month-range";
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }

@@ -13,7 +13,7 @@ namespace SynoLio.Amis
             return "input-email";
         }
 
-        public new string Value
+        public string Value
         {
             // An unset value reads as "".
             get { return Convert.ToString(GetValue()); }

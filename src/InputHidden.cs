@@ -29,7 +29,7 @@ namespace SynoLio.Amis
         /// <summary>
         /// 隐藏的值
         /// </summary>
-        public new string Value {
+        public string Value {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
         }

@@ -26,7 +26,7 @@ namespace SynoLio.Amis
             }
         }
 
-        public new double Value
+        public double Value
         {
             get { return Convert.ToDouble(GetValue()); }
             set { SetValue(value); }

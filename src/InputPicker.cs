@@ -84,7 +84,7 @@ namespace SynoLio.Amis
             AddEvent("itemClick", action);
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }

@@ -24,7 +24,7 @@ namespace SynoLio.Amis
             Common.AddExists(comp, "half", Half);
         }
 
-        public new int Value
+        public int Value
         {
             // An unset value reads as 0.
             get { return Convert.ToInt32(GetValue()); }

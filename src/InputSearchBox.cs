@@ -16,7 +16,7 @@ namespace SynoLio.Amis
             return "search-box";
         }
 
-        public new string Value
+        public string Value
         {
             // A null value reads back as "".
             get { return Convert.ToString(GetValue()); }

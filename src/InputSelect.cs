@@ -94,7 +94,7 @@ namespace SynoLio.Amis
 
         public string AutoCompleteApi { get; set; }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }

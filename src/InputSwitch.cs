@@ -61,7 +61,7 @@ namespace SynoLio.Amis
             }
         }
 
-        public new bool Value
+        public bool Value
         {
             get { return Convert.ToBoolean(GetValue()); }
             set { SetValue(value); }

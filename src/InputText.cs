@@ -24,7 +24,7 @@ namespace SynoLio.Amis
             Common.AddExists(comp, "autoComplete", AutoComplete);
         }
 
-        public new string Value
+        public string Value
         {
             get { return Convert.ToString(GetValue()); }
             set { SetValue(value); }
