@@ -82,7 +82,7 @@ namespace SynoLio.Amis
         /// Each group is its own root, so paths of nested items are resolved against the group they
         /// belong to.
         /// </summary>
-        JObject ReGetMenuItemJson(AppMenuItem root, AppMenuItem item)
+        JObject GetMenuItemJson(AppMenuItem root, AppMenuItem item)
         {
             JObject ret = new JObject();
             ret.Add("title", item.Title);
@@ -106,7 +106,7 @@ namespace SynoLio.Amis
                 JArray jAry = new JArray();
                 foreach (var sitem in item.Children)
                 {
-                    jAry.Add(ReGetMenuItemJson(root, sitem));
+                    jAry.Add(GetMenuItemJson(root, sitem));
                 }
                 ret.Add("children", jAry);
             }
@@ -128,7 +128,7 @@ namespace SynoLio.Amis
             foreach (var g in _Groups)
             {
                 i++;
-                JObject jItem = ReGetMenuItemJson(g, g);
+                JObject jItem = GetMenuItemJson(g, g);
                 if (i == 0) {
                     if (!string.IsNullOrEmpty(AmisGlobal.MainModule))
                     {
